@@ -1,0 +1,3 @@
+public enum Devices {
+	ipad, iphon4, normal
+}

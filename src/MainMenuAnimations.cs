@@ -1,0 +1,6 @@
+/// <summary>
+/// The menu's screens, each with its camera spline.
+/// </summary>
+public enum MainMenuAnimations {
+	mainMenu, practice
+}

@@ -1,0 +1,3 @@
+public enum ParametersEnum {
+	Track, Volume, CarNumber
+}

@@ -1,0 +1,3 @@
+public enum PerformanceMinigames {
+	Poor, Good, Perfect
+}
