@@ -179,12 +179,13 @@ public class PhotoFinishGameManager : GamesManagerBase, IGamesManager {
 			// On race day the car index is picked at random from 0 to 4, whatever the event sent,
 			// so _carsPlaying needs at least five entries.
 			car = Random.Range(0, 5);
-			// Checked before the count is raised, so one more car than _numOfCarsInRaceMode is
-			// started before the race ends; this car is still started after the finish.
+			// Checked before the count is raised, and StartRace counted one already, so the race
+			// ends when a car would start after _numOfCarsInRaceMode have run; that car is not started.
 			if(_numCarsRaceMode > _numOfCarsInRaceMode){
 				FinishRace();
 				IntroRaceDayGameManager.Instance.SaveTimes(_times);
 				IntroRaceDayGameManager.Instance.FinishGame();
+				return;
 			}
 			_numCarsRaceMode++;
 		}

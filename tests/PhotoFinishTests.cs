@@ -22,6 +22,26 @@ public class PhotoFinishTests : GameTest
 		Assert.NotNull(Get<IntroPhotoFinishGameManager>(Game(), "_introManager"));
 	}
 
+	// One race-day Photo Finish: its cars, then the race-day results, and Menu leaves race day.
+	[Fact]
+	public void RaceDayPhotoFinishEndsOnTheResultsWithNoFurtherCar()
+	{
+		Start(GameScenes.RaceGames_Init);
+		EngineHost.Step(0.1f);
+		EngineHost.Tap("Start");
+		EngineHost.Step(30);
+		Assert.True(Said("ContextualText: Challenge  1 / 8") && Said("ContextualText: Ready"));
+		Assert.Equal(3, Find("ResultsTimes").GetComponent<Text>().text.Split("  ").Length);
+		// The sound takes each started car's number: a fourth car would come after the results.
+		Assert.False(Said("CarNumber 4"));
+		EngineHost.Tap("Menu");
+		EngineHost.Step(0.1f);
+		Assert.Equal(GameScenes.Menu, (GameScenes)Application.loadedLevel);
+		Assert.False(Global.RaceDay);
+		Assert.False(IntroRaceDayGameManager.Instance);
+		Assert.Equal("mainMenuSpline", Find("Camera").GetComponent<FluffyUnderware.Curvy.FollowSpline>().Spline.name);
+	}
+
 	// The clock of one car at a time: a late press is positive, an early one negative, and a car
 	// with no press is sent away; the next car comes after the pause until Times is full.
 	[Fact]
