@@ -10,6 +10,18 @@ public class PhotoFinishTests : GameTest
 		return Object.FindObjectOfType<PhotoFinishGameManager>();
 	}
 
+	private static void PlayPractice()
+	{
+		Start(GameScenes.PhotoFinish_Init);
+		EngineHost.Step(0.1f);
+		EngineHost.Tap("Start");
+	}
+
+	private static string Results()
+	{
+		return Find("ResultsTimes").GetComponent<Text>().text;
+	}
+
 	[Fact]
 	public void IntroHoldsTheGameUntilStart()
 	{
@@ -20,6 +32,119 @@ public class PhotoFinishTests : GameTest
 		EngineHost.Step(0.1f);
 		Assert.Null(Find("Intro"));
 		Assert.NotNull(Get<IntroPhotoFinishGameManager>(Game(), "_introManager"));
+	}
+
+	// Car 1 is snapped early, car 2 at its crossing, and cars 3 to 5 are left to leave.
+	[Fact]
+	public void PracticeRoundScoresFiveCarsAndShowsTheResults()
+	{
+		PlayPractice();
+		EngineHost.Step(2.7f);
+		EngineHost.Tap("Snap");
+		int crossings = 0;
+		Callback snapAtCrossing = () => { if (++crossings == 2) EngineHost.Tap("Snap"); };
+		Messenger.AddListener("OnCarCrossFinishLine", snapAtCrossing);
+		EngineHost.Step(40);
+		Messenger.RemoveListener("OnCarCrossFinishLine", snapAtCrossing);
+		Assert.True(Said("Attempt 1 / 5") && Said("Wait for the car") && Said("Attempt 5 / 5"));
+		Assert.True(Said("Feedback: Perfect!") && Said("Sound PerfectCrowd: plays") && Said("Flash: animation plays"));
+		Assert.NotNull(Find("GhostCar(Clone)"));
+		Assert.Null(Find("Game"));
+		string[] times = Results().Split("  ");
+		Assert.Equal(5, times.Length);
+		Assert.StartsWith("-", times[0]);
+		Assert.Equal("0.000", times[1]);
+		Assert.All(times.Skip(2), time => Assert.InRange(float.Parse(time), 1.5f, 1.6f));
+	}
+
+	[Fact]
+	public void EachBandGivesItsTextAndSound()
+	{
+		Start(GameScenes.PhotoFinish_Game);
+		string[] expected = { "Too early FeedbackPoor", "Early FeedbackGood", "Close FeedbackGood", "Perfect! FeedBackPerfect", "Close FeedbackGood", "Late FeedbackGood", "Too late FeedbackPoor" };
+		float[] times = { -1, -0.2f, -0.05f, 0, 0.05f, 0.2f, 1 };
+		for (int i = 0; i < 7; i++)
+		{
+			Output.GetStringBuilder().Clear();
+			Assert.Equal(expected[i].Split(' ')[0], Game().GetPerformanceFromTime(times[i]).Split(' ')[0]);
+			Assert.True(Said("Sound " + expected[i].Split(' ').Last() + ": plays"));
+		}
+	}
+
+	// Each band takes its lower edge and leaves out its upper one.
+	[Fact]
+	public void BandEdgesAndATimeInNoBand()
+	{
+		Start(GameScenes.PhotoFinish_Game);
+		Assert.Equal("Too early", Game().GetPerformanceFromTime(-0.30001f));
+		Assert.Equal("Early", Game().GetPerformanceFromTime(-0.3f));
+		Assert.Equal("Perfect!", Game().GetPerformanceFromTime(-0.03f));
+		Assert.Equal("Close", Game().GetPerformanceFromTime(0.03f));
+		Assert.Equal("Late", Game().GetPerformanceFromTime(0.29999f));
+		Assert.Equal("Too late", Game().GetPerformanceFromTime(0.3f));
+		Output.GetStringBuilder().Clear();
+		Assert.Equal("", Game().GetPerformanceFromTime(float.NaN));
+		Assert.False(Said("Sound"));
+	}
+
+	[Fact]
+	public void PracticeRunsUpToTheMaximumThenShowTheResults()
+	{
+		PlayPractice();
+		EngineHost.Step(0.1f);
+		IntroPhotoFinishGameManager intro = Object.FindObjectOfType<IntroPhotoFinishGameManager>();
+		Messenger<Times>.Invoke("OnFinishGameOneTime", new Times(1));
+		Messenger<Times>.Invoke("OnFinishGameOneTime", new Times(1));
+		Assert.Equal(3, intro.GetNumTries());
+		Assert.Null(Find("Results"));
+		Messenger<Times>.Invoke("OnFinishGameOneTime", new Times(1));
+		Assert.NotNull(Find("Results"));
+		Assert.Null(Find("Game"));
+	}
+
+	[Fact]
+	public void RestartReloadsTheSceneAndMenuOpensOnPractice()
+	{
+		PlayPractice();
+		EngineHost.Step(0.1f);
+		EngineHost.Tap("Restart");
+		EngineHost.Step(0.1f);
+		Assert.Equal(GameScenes.PhotoFinish_Init, (GameScenes)Application.loadedLevel);
+		Assert.NotNull(Find("Intro"));
+		Object.FindObjectOfType<wellevio.ui.IntroGamePreloader>().GoToGame((int)GameScenes.Menu);
+		EngineHost.Step(0.2f);
+		Assert.Equal(GameScenes.Menu, (GameScenes)Application.loadedLevel);
+		Assert.Equal("practiceSpline", Find("Camera").GetComponent<FluffyUnderware.Curvy.FollowSpline>().Spline.name);
+	}
+
+	[Fact]
+	public void CarGetsAWhiteOrYellowHelmet()
+	{
+		Start(GameScenes.PhotoFinish_Game);
+		EngineHost.Step(0.1f);
+		Transform helmet = Find("HelmetHolder").transform.Cast<Transform>().Single();
+		Assert.Contains(helmet.name, new[] { "White_helmet(Clone)", "Yellow_helmet(Clone)" });
+		Assert.Equal(Vector3.zero, helmet.localPosition);
+	}
+
+	[Fact]
+	public void MiniMapShowsTwoCarsAtTheirSpeedAndFreesThemPastTheDeleteMark()
+	{
+		Start(GameScenes.PhotoFinish_Game);
+		EngineHost.Step(1.1f);
+		MiniMapController map = Object.FindObjectOfType<MiniMapController>();
+		GameObject car1 = Get<GameObject>(map, "_car1");
+		map.MoveCar(0);
+		map.MoveCar(1);
+		Assert.True(Get<GameObject>(map, "_car2").activeSelf);
+		EngineHost.Step(0.5f);
+		float x1 = car1.transform.localPosition.x;
+		map.MoveCar(2);
+		Assert.Equal(x1, car1.transform.localPosition.x);
+		float velocity = Get<CarPhotoFinish[]>(Game(), "_carsPlaying")[0].Velocity;
+		Assert.InRange(x1, velocity * 0.4f, velocity * 0.5f);
+		while (car1.activeSelf) EngineHost.Step(1 / 60f);
+		Assert.True(car1.transform.localPosition.x > 130);
 	}
 
 	// One race-day Photo Finish: its cars, then the race-day results, and Menu leaves race day.
