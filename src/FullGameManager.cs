@@ -140,6 +140,7 @@ public class FullGameManager : SingletonGameObject<FullGameManager> {
 		if(!_isCompetitionAvailable){
 			_showedCompetitionPopup = true;
 		}
+		www.Dispose();
 
 		yield return null;
 	}

@@ -22,6 +22,7 @@ public class IntroPracticeGameManager : IntroGameManagerBase {
 	private void OnDestroy()
 	{
 		Messenger<Times>.RemoveListener("OnFinishGameOneTime", RestartGame);
+		Messenger.RemoveListener("OnActivateGame", OnActivateGame);
 	}
 
 	/// <summary>

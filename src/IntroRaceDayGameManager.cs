@@ -45,6 +45,7 @@ public class IntroRaceDayGameManager : IntroGameManagerBase
     /// </summary>
     private void OnDestroy(){
         Messenger<Times>.RemoveListener("OnFinishGameOneTime", RaceDayGoToNextGame);
+        Messenger.RemoveListener("OnActivateGame", OnActivateGame);
     }
 
     public override void Start(){
@@ -80,8 +81,8 @@ public class IntroRaceDayGameManager : IntroGameManagerBase
         // Children move to a new root that isn't kept across loads, so they outlive this Destroy
         // only until the next scene loads.
         GameObject newParent = new GameObject();
-        foreach(Transform child in transform){
-            child.parent = newParent.transform;
+        while(transform.childCount > 0){
+            transform.GetChild(0).parent = newParent.transform;
         }
         Destroy(gameObject);
     }

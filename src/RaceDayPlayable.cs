@@ -12,6 +12,7 @@ public class RaceDayPlayable : MonoBehaviour {
     /// popup instead of the race.
     /// </summary>
     private void OnEnable(){
+        GetComponent<Button>().onClick.RemoveAllListeners();
         if(SingletonGameObject<SocialManager>.instance.ContainAchievement(AchievementsNames.TestDriver)){
             GetComponent<CanvasGroup>().alpha = 1;
             GetComponent<Button>().onClick.AddListener(() => {GoTORace();});

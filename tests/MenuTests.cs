@@ -115,12 +115,19 @@ public class MenuTests : GameTest
 	[InlineData(true)]
 	public void RaceDayIsLockedUntilTestDriver(bool testDriver)
 	{
-		if (testDriver) SingletonGameObject<SocialManager>.instance.UnlockAchievement(AchievementsNames.TestDriver);
 		Start(GameScenes.Menu);
-		Assert.Equal(testDriver ? 1 : 0.5f, Find("RaceDay").GetComponent<CanvasGroup>().alpha);
+		GameObject raceDay = Find("RaceDay");
+		if (testDriver)
+		{
+			// Earned while the menu is up: enabled again, the button drops its popup listener.
+			SingletonGameObject<SocialManager>.instance.UnlockAchievement(AchievementsNames.TestDriver);
+			raceDay.SetActive(false);
+			raceDay.SetActive(true);
+		}
+		Assert.Equal(testDriver ? 1 : 0.5f, raceDay.GetComponent<CanvasGroup>().alpha);
 		EngineHost.Tap("RaceDay");
-		EngineHost.Step(0.1f);
 		Assert.Equal(!testDriver, Find("RaceDayPopup") != null);
+		EngineHost.Step(0.1f);
 		Assert.Equal(testDriver ? GameScenes.RaceGames_Init : GameScenes.Menu, (GameScenes)Application.loadedLevel);
 		EngineHost.Tap("ClosePopup");
 		Assert.Null(Find("RaceDayPopup"));

@@ -160,6 +160,8 @@ public class PhotoFinishTests : GameTest
 		// The sound takes each started car's number: a fourth car would come after the results.
 		Assert.False(Said("CarNumber 4"));
 		EngineHost.Tap("Menu");
+		// Every child of the race-day manager moves to the new root, not only every other one.
+		Assert.Same(Find("RaceDayPreloader").transform.parent, Find("Results").transform.parent);
 		EngineHost.Step(0.1f);
 		Assert.Equal(GameScenes.Menu, (GameScenes)Application.loadedLevel);
 		Assert.False(Global.RaceDay);

@@ -44,10 +44,20 @@ namespace UnityEngine
 			set { localRotation.eulerAngles = value; }
 		}
 
-		// A copy, so that children may be moved while they are walked.
+		public int childCount
+		{
+			get { return children.Count; }
+		}
+
+		public Transform GetChild(int index)
+		{
+			return children[index];
+		}
+
+		// Walks the live list by index, as Unity does, so moving a child out during the walk skips the next one.
 		public IEnumerator GetEnumerator()
 		{
-			return children.ToArray().GetEnumerator();
+			for (int i = 0; i < children.Count; i++) yield return children[i];
 		}
 	}
 }

@@ -5,7 +5,7 @@ using System.Net.Http;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		// The body of a successful answer, else empty.
 		public string text { get; }
@@ -33,6 +33,11 @@ namespace UnityEngine
 					text = "";
 				}
 			}
+		}
+
+		// The answer is read whole in the constructor, so nothing is left to free.
+		public void Dispose()
+		{
 		}
 	}
 }

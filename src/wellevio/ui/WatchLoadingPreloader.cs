@@ -30,9 +30,10 @@ namespace wellevio.ui{
                         levelAsyncOperation.allowSceneActivation = true;
                         levelAsyncOperation = null;
                     }
+                }else{
+                    // Negative z turns the hand clockwise.
+                    _secondHand.localEulerAngles = new Vector3(0,0,-_timePassed * _speed);
                 }
-                // Negative z turns the hand clockwise.
-                _secondHand.localEulerAngles = new Vector3(0,0,-_timePassed * _speed);
             }
         }
 
