@@ -23,7 +23,7 @@ public class RaceDayPlayable : MonoBehaviour {
     }
 
     private void GoTORace(){
-        _mainMenuGameObject.GetComponent<UILevelSelect>().GoToGame(13);
+        _mainMenuGameObject.GetComponent<UILevelSelect>().GoToGame((int)GameScenes.RaceGames_Init);
     }
 
     private void ShowPopup(){
