@@ -57,7 +57,7 @@ public class Global {
     }
 
     public static float GetAspectRatio(){
-        return ((float)Screen.width/(float)Screen.height);
+        return ((float)Screen.width/Screen.height);
     }
 
     /// <summary>
@@ -65,9 +65,9 @@ public class Global {
     /// normal. Exactly 0.7 falls through to normal.
     /// </summary>
     public static Devices GetDevice(){
-        if((float)Screen.width / (float)Screen.height > 0.7f){
+        if((float)Screen.width / Screen.height > 0.7f){
             return Devices.ipad;
-        }else if((float)Screen.width / (float)Screen.height < 0.7f && ((float)Screen.width / (float)Screen.height) > 0.65f){
+        }else if((float)Screen.width / Screen.height < 0.7f && ((float)Screen.width / Screen.height) > 0.65f){
             return Devices.iphon4;
         }else{
             return Devices.normal;

@@ -15,7 +15,7 @@ public static class Messenger{
             }
             // Combining with the initial null yields the handler itself. Adding the same handler
             // twice makes it run twice.
-            eventTable[eventType] = (Callback)Delegate.Combine((Callback)eventTable[eventType], handler);
+            eventTable[eventType] = Delegate.Combine(eventTable[eventType], handler);
         }
     }
 
@@ -27,7 +27,7 @@ public static class Messenger{
             {
                 // Removes one occurrence. When the last one goes the key is dropped, so Invoke
                 // finds no entry.
-                eventTable[eventType] = (Callback)Delegate.Remove((Callback)eventTable[eventType], handler);
+                eventTable[eventType] = Delegate.Remove(eventTable[eventType], handler);
                 if (eventTable[eventType] == null)
                 {
                     eventTable.Remove(eventType);
@@ -63,7 +63,7 @@ public static class Messenger<T>{
                 eventTable.Add(eventType,null);
             }
 
-            eventTable[eventType] = (Callback<T>)Delegate.Combine((Callback<T>)eventTable[eventType], handler);
+            eventTable[eventType] = Delegate.Combine(eventTable[eventType], handler);
         }
     }
     
@@ -73,7 +73,7 @@ public static class Messenger<T>{
         {
             if (eventTable.ContainsKey(eventType))
             {
-                eventTable[eventType] = (Callback<T>)Delegate.Remove((Callback<T>)eventTable[eventType], handler);
+                eventTable[eventType] = Delegate.Remove(eventTable[eventType], handler);
                 if (eventTable[eventType] == null)
                 {
                     eventTable.Remove(eventType);
@@ -106,7 +106,7 @@ public static class Messenger<T,U>{
                 eventTable.Add(eventType,null);
             }
 
-            eventTable[eventType] = (Callback<T,U>)Delegate.Combine((Callback<T,U>)eventTable[eventType], handler);
+            eventTable[eventType] = Delegate.Combine(eventTable[eventType], handler);
         }
     }
     
@@ -116,7 +116,7 @@ public static class Messenger<T,U>{
         {
             if (eventTable.ContainsKey(eventType))
             {
-                eventTable[eventType] = (Callback<T,U>)Delegate.Remove((Callback<T,U>)eventTable[eventType], handler);
+                eventTable[eventType] = Delegate.Remove(eventTable[eventType], handler);
                 if (eventTable[eventType] == null)
                 {
                     eventTable.Remove(eventType);
